@@ -1,0 +1,40 @@
+using UnityEngine;
+
+namespace Velnotia
+{
+	/// <summary>
+	/// Reads and writes the values saved on the device. RpgData goes through here for its keys.
+	/// </summary>
+	public static class RpgDataUtils
+	{
+		public static int GetInt(string key, int defaultValue)
+		{
+			return PlayerPrefs.GetInt(key, defaultValue);
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			PlayerPrefs.SetInt(key, value);
+		}
+
+		public static float GetFloat(string key, float defaultValue)
+		{
+			return PlayerPrefs.GetFloat(key, defaultValue);
+		}
+
+		public static void SetFloat(string key, float value)
+		{
+			PlayerPrefs.SetFloat(key, value);
+		}
+
+		public static string GetString(string key, string defaultValue)
+		{
+			return PlayerPrefs.GetString(key, defaultValue);
+		}
+
+		public static void SetString(string key, string value)
+		{
+			PlayerPrefs.SetString(key, value);
+		}
+	}
+}
