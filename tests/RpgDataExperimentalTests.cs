@@ -15,6 +15,7 @@ public class RpgDataExperimentalTests
 		Assert.Equal(4, PlayerPrefs.GetInt("velnotia_meatcount", -1));
 		RpgDataExperimental.IsCameraFixed.Value = true;
 		Assert.Equal(1, PlayerPrefs.GetInt("velnotia_is_camera_fixed", -1));
+		Assert.True(RpgDataExperimental.IsCameraFixed.Value);
 
 		// The meat max is kept under a key of its own.
 		RpgData.MeatCountMax = 30;

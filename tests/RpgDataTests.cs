@@ -127,9 +127,9 @@ public class RpgDataTests
 		var wolf = new ItemName { name = "Wolf" };
 		var bear = new ItemName { name = "Bear" };
 		var named = new List<string>();
-		var missions = new List<KeyValuePair<MissionType, int>>();
+		var missions = new List<string>();
 		System.Action<string> onNamed = named.Add;
-		System.Action<MissionType, int> onKill = (m, n) => missions.Add(new KeyValuePair<MissionType, int>(m, n));
+		System.Action<MissionType, int> onKill = (m, n) => missions.Add(m + " " + n);
 		RpgData.OnKilledNamedEnemy += onNamed;
 		RpgData.OnKillEnemy += onKill;
 
@@ -141,13 +141,7 @@ public class RpgDataTests
 		Assert.Equal(bears, RpgData.GetKilled(bear));
 		Assert.Equal(total + 3, RpgData.TotalKilled);
 		Assert.Equal(new[] { "Wolf", "Wolf" }, named);
-		Assert.Equal(new[]
-		{
-			new KeyValuePair<MissionType, int>(MissionType.KILLED_FIRST, total + 2),
-			new KeyValuePair<MissionType, int>(MissionType.KILLED_20, total + 2),
-			new KeyValuePair<MissionType, int>(MissionType.KILLED_FIRST, total + 3),
-			new KeyValuePair<MissionType, int>(MissionType.KILLED_20, total + 3)
-		}, missions);
+		Assert.Equal(new[] { "KILLED_FIRST " + (total + 2), "KILLED_20 " + (total + 2), "KILLED_FIRST " + (total + 3), "KILLED_20 " + (total + 3) }, missions);
 		RpgData.OnKilledNamedEnemy -= onNamed;
 		RpgData.OnKillEnemy -= onKill;
 	}
