@@ -213,9 +213,10 @@ public class RpgData
         {
             _soundLvlCache = value;
             RpgDataUtils.SetFloat("velnotia_sound_level", value);
-            // This invokes the event without a null check, so it throws if no listener is
-            // subscribed.
-            OnSoundChanged();
+            if (OnSoundChanged != null)
+            {
+                OnSoundChanged();
+            }
         }
     }
 
@@ -233,9 +234,10 @@ public class RpgData
         {
             _musicLvlCache = value;
             RpgDataUtils.SetFloat("velnotia_music_level", value);
-            // This invokes the event without a null check, so it throws if no listener is
-            // subscribed.
-            OnMusicChanged();
+            if (OnMusicChanged != null)
+            {
+                OnMusicChanged();
+            }
         }
     }
 
@@ -252,9 +254,10 @@ public class RpgData
         set
         {
             RpgDataUtils.SetInt("velnotia_is_camera_fixed", value == true ? 0 : 1);
-            // This invokes the event without a null check, so it throws if no listener is
-            // subscribed.
-            OnCameraModeChanged();
+            if (OnCameraModeChanged != null)
+            {
+                OnCameraModeChanged();
+            }
         }
     }
 
@@ -355,18 +358,20 @@ public class RpgData
         switch (homeItemType)
         {
             case HomeItemType.ISLAND_DECOR_LAGUNA:
-                // The mission event is invoked without a null check. Unlocking one of these four
-                // items throws if nothing is subscribed.
-                OnMissionStatsChanged(MissionType.OPEN_LAGUNA);
+                if (OnMissionStatsChanged != null)
+                    OnMissionStatsChanged(MissionType.OPEN_LAGUNA);
                 break;
             case HomeItemType.ISLAND_DECOR_SKELETON:
-                OnMissionStatsChanged(MissionType.OPEN_SKELETON);
+                if (OnMissionStatsChanged != null)
+                    OnMissionStatsChanged(MissionType.OPEN_SKELETON);
                 break;
             case HomeItemType.ISLAND_BRIDGE_SECOND_FLOOR:
-                OnMissionStatsChanged(MissionType.SECOND_FLOOR);
+                if (OnMissionStatsChanged != null)
+                    OnMissionStatsChanged(MissionType.SECOND_FLOOR);
                 break;
             case HomeItemType.ISLAND_ROCK_ISLAND:
-                OnMissionStatsChanged(MissionType.OPEN_ROCK);
+                if (OnMissionStatsChanged != null)
+                    OnMissionStatsChanged(MissionType.OPEN_ROCK);
                 break;
             case HomeItemType.ISLAND_FISH_NET:
                 break;

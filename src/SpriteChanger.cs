@@ -13,8 +13,10 @@ public class SpriteChanger : MonoBehaviour {
 
   private void OnEnable()
   {
-    // After each enable, the next Press shows Pressed.
+    // After each re-enable, the image shows Active again and the next Press shows Pressed.
     _active = true;
+    if (_img != null)
+      _img.sprite = Active;
   }
 
 	// Use this for initialization

@@ -85,6 +85,14 @@ public class RpgDataTests
 		RpgData.OnCameraModeChanged -= onCamera;
 		RpgData.OnQualityLevelChanged -= onQuality;
 		RpgData.OnChangeSensitivity -= onSensitivity;
+
+		// With no listener the setters still save and return.
+		RpgData.SoundLevel = 0.4f;
+		RpgData.MusicLevel = 0.2f;
+		RpgData.IsCameraFixed = false;
+		Assert.Equal(0.4f, PlayerPrefs.GetFloat("velnotia_sound_level", -1f));
+		Assert.Equal(0.2f, RpgData.MusicLevel);
+		Assert.False(RpgData.IsCameraFixed);
 	}
 
 	[Fact]
@@ -118,6 +126,10 @@ public class RpgDataTests
 		Assert.Equal(items, bought);
 		Assert.Equal(1, PlayerPrefs.GetInt("velnotia_decor_ISLAND_FISH_NET", 0));
 		RpgData.OnMissionStatsChanged -= onMission;
+
+		// With no mission listener the purchase is still announced.
+		RpgData.OpenHomeElement(HomeItemType.ISLAND_ROCK_ISLAND);
+		Assert.Equal(HomeItemType.ISLAND_ROCK_ISLAND, bought[bought.Count - 1]);
 		RpgData.OnHomeItemBought -= onBought;
 	}
 
