@@ -11,7 +11,7 @@ public static class RpgDataExperimental
     public static readonly IntStorageProperty CoinsAmount;
     public static readonly BoolStorageProperty PurchasedSeasonPass;
     public static readonly IntStorageProperty MeatCount;
-    public static readonly IntStorageProperty MeaetCountMax;
+    public static readonly IntStorageProperty MeatCountMax;
     public static readonly StringStorageProperty PlayerName;
     public static readonly FloatStorageProperty SoundLevel;
     public static readonly FloatStorageProperty MusicLevel;
@@ -38,7 +38,7 @@ public static class RpgDataExperimental
         MeatCount = new IntStorageProperty("velnotia_meatcount", 0);
         // This key differs from the one RpgData uses, so this value is stored separately from
         // RpgData's meat max.
-        MeaetCountMax = new IntStorageProperty("MeatCountMax", 15);
+        MeatCountMax = new IntStorageProperty("MeatCountMax", 15);
 
         #endregion Meat
 

@@ -19,6 +19,6 @@ public class RpgDataExperimentalTests
 
 		// The meat max is kept under a key of its own.
 		RpgData.MeatCountMax = 30;
-		Assert.Equal(15, RpgDataExperimental.MeaetCountMax.Value);
+		Assert.Equal(15, RpgDataExperimental.MeatCountMax.Value);
 	}
 }
