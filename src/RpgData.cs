@@ -82,8 +82,7 @@ public class RpgData
     /// </summary>
     public static int AddCoins(int number)
     {
-        int amount = number * MultyplierCoinsAndExperience;
-        CoinsAmount = CoinsAmount + amount;
+        CoinsAmount = CoinsAmount + number * MultyplierCoinsAndExperience;
         return CoinsAmount;
     }
 
@@ -415,10 +414,9 @@ public class RpgData
     /// </summary>
     public static void AddKilled(ItemName name, int count = 1)
     {
-        int totalKilled = GetKilled(name) + count;
         // The per-enemy key comes from the ItemName's name field. Two ItemNames with the same name
         // share one counter.
-        RpgDataUtils.SetInt("velnotia_killed_" + name.name, totalKilled);
+        RpgDataUtils.SetInt("velnotia_killed_" + name.name, GetKilled(name) + count);
         if (OnKilledNamedEnemy != null)
         {
             OnKilledNamedEnemy(name.name);
